@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty placeholder hooks for zoom actions.
+/// </summary>
+public class HomeController : MonoBehaviour {
+
+	public HomeController()
+    {
+    }
+
+    public void ZoomOut()
+    {
+
+    }
+
+    public void ZoomIn()
+    {
+
+    }
+}
