@@ -1,0 +1,5 @@
+public enum PluckyDirection
+{
+    Left,
+    Right
+}

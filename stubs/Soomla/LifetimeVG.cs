@@ -1,0 +1,11 @@
+// Stand-in for the billing SDK's item bought once for good, written from this project's calls; not the SDK's code.
+namespace Soomla.Store
+{
+    public class LifetimeVG : PurchasableVirtualItem
+    {
+        public LifetimeVG(string name, string itemId, PurchaseType purchaseType)
+            : base(name, itemId, purchaseType)
+        {
+        }
+    }
+}
