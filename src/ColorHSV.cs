@@ -129,9 +129,8 @@ class ColorHSV
 
     public static Color GetRandomColor()
     {
-        // Hue here lies in 0..1 while ToColor expects degrees, so this random colour only falls in
-        // the first sector.
-        ColorHSV random = new ColorHSV(Random.Range(0f, 1f), Random.Range(0f, 1f), Random.Range(0f, 1f));
+        // Hue in degrees, as ToColor expects.
+        ColorHSV random = new ColorHSV(Random.Range(0f, 360f), Random.Range(0f, 1f), Random.Range(0f, 1f));
         return random.ToColor();
     }
 

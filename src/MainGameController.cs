@@ -26,12 +26,9 @@ public class MainGameController : MonoBehaviour
 
     public void ClearList()
     {
-        // New lists are made, so lists handed out earlier by GetEvilList keep their old items and
-        // no longer track this controller.
+        // Cleared in place, so lists handed out earlier by GetEvilList keep tracking this controller.
         _evils.Clear();
-        _evils = new List<GameObject>();
         _source.Clear();
-        _source = new List<GameObject>();
     }
 
     public void StopAll()

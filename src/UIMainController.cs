@@ -39,6 +39,7 @@ public class UIMainController : MonoBehaviour
 
     public void VSPlay()
     {
+        _currentMode = GameMode.Multi;
         OnPlay();
         _currentGame = "Multi";
     }
