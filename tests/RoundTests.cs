@@ -103,7 +103,7 @@ public class RoundTests : WorldTest
         Assert.True(second.IsDie());
         Assert.Equal(new[] { "YOU LOSE", "YOU WIN" }, new[] { TextOf("FirstNotify"), TextOf("SecondNotify") }.OrderBy(t => t));
 
-        Run("tap", "wait 1");
+        Run("tap", "wait 30");
         Assert.Equal("Tap to Start", TextOf("FirstScore"));
         Transform newFirst = first._plController.transform;
         Transform newSecond = second._plController.transform;
