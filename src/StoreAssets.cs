@@ -8,7 +8,7 @@ public class StoreAssets : IStoreAssets
     public const string NO_ADS_PRODUCT_ID = "no_ads";
 
     public static readonly PurchasableVirtualItem PLUCKY_AD_REMOVAL =
-        new LifetimeVG("No Ads", NO_ADS_PRODUCT_ID, new PurchaseWithMarket(NO_ADS_PRODUCT_ID, 0.99));
+        new LifetimeVG(NO_ADS_PRODUCT_ID, new PurchaseWithMarket(NO_ADS_PRODUCT_ID, 0.99));
 
     public PurchasableVirtualItem[] GetGoods()
     {

@@ -3,8 +3,8 @@ namespace Soomla.Store
 {
     public class LifetimeVG : PurchasableVirtualItem
     {
-        public LifetimeVG(string name, string itemId, PurchaseType purchaseType)
-            : base(name, itemId, purchaseType)
+        public LifetimeVG(string itemId, PurchaseType purchaseType)
+            : base(itemId, purchaseType)
         {
         }
     }

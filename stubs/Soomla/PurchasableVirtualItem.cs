@@ -3,13 +3,11 @@ namespace Soomla.Store
 {
     public abstract class PurchasableVirtualItem
     {
-        public string Name;
         public string ItemId;
         public PurchaseType PurchaseType;
 
-        protected PurchasableVirtualItem(string name, string itemId, PurchaseType purchaseType)
+        protected PurchasableVirtualItem(string itemId, PurchaseType purchaseType)
         {
-            Name = name;
             ItemId = itemId;
             PurchaseType = purchaseType;
             purchaseType.AssociatedItem = this;
