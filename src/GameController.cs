@@ -265,8 +265,18 @@ public class GameController : MonoBehaviour
         if (Input.touchCount > 0)
         {
             Touch t = Input.touches[0];
+            // A new press means the finger down at death, if any, was already lifted.
+            if (t.phase == TouchPhase.Began)
+            {
+                _touched = false;
+            }
             if (t.phase == TouchPhase.Ended)
             {
+                if (_touched)
+                {
+                    _touched = false;
+                    return;
+                }
                 GeneratePlucky();
             }
         }

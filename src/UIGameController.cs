@@ -95,12 +95,15 @@ public class UIGameController : MonoBehaviour
 	}
 
 	public void OnPluckyBorn (GameObject plucky) {
-		var fontSize = Controller.Single ? 70 : 60;
-		NotificationText.fontSize = fontSize;
-		Notify.fontSize = fontSize;
+		// Without Notify, the start texts are skipped, as in Start.
+		if (Notify != null) {
+			var fontSize = Controller.Single ? 70 : 60;
+			NotificationText.fontSize = fontSize;
+			Notify.fontSize = fontSize;
 
-		Notify.text = "Hold to Speed Up";
-		NotificationText.text = "Tap to Start";
+			Notify.text = "Hold to Speed Up";
+			NotificationText.text = "Tap to Start";
+		}
 		// A touch still held when the plucky appears is flagged, so its release in Update does not
 		// start the game.
 		if (Input.touchCount>0){
@@ -210,6 +213,9 @@ public class UIGameController : MonoBehaviour
 	}
 
 	public void OnDeath () {
+		if (Notify == null) {
+			return;
+		}
 		if (Controller.IsDie ()) {
 			Notify.text = "YOU LOSE";
 			Notify.fontSize = 60;
@@ -221,6 +227,9 @@ public class UIGameController : MonoBehaviour
 	}
 
 	public void ResetViews () {
+		if (Notify == null) {
+			return;
+		}
 		Notify.fontSize = 90;
 		NotificationText.fontSize = 120;
 

@@ -69,7 +69,15 @@ public class RoundTests : WorldTest
         Run("key space");
         Assert.False(controller.IsDie());
         Run("tap");
-        UntilDeath(controller);
+        UntilDeath(controller, Bottom);
+        PluckyController dead = controller._plController;
+        EngineHost.Frame(new[] { new Touch { phase = TouchPhase.Ended, position = Bottom } });
+        Assert.Same(dead, controller._plController);
+
+        // A scene without the Notify label.
+        Find<UIGameController>("UI").Notify = null;
+        Run("tap");
+        Assert.NotSame(dead, controller._plController);
     }
 
     [Fact]
@@ -118,8 +126,7 @@ public class RoundTests : WorldTest
         ToScene("VS", "Multi");
         GameController first = Find<GameController>("FirstController");
         Run("wait 20", "tap", "tap top");
-        for (int i = 0; i < 3000 && !first.IsDie(); i++)
-            EngineHost.Frame(new[] { new Touch { phase = TouchPhase.Stationary, position = Bottom } });
+        UntilDeath(first, Bottom);
         PluckyController dead = first._plController;
 
         EngineHost.Frame(new[] { new Touch { phase = TouchPhase.Ended, position = Bottom } });

@@ -75,10 +75,11 @@ public abstract class WorldTest
         Assert.Equal(scene, EngineHost.Scene);
     }
 
-    protected static void UntilDeath(GameController controller)
+    // Frames until the player dies, with a finger held at each given place.
+    protected static void UntilDeath(GameController controller, params Vector2[] held)
     {
         for (int i = 0; i < 3000 && !controller.IsDie(); i++)
-            EngineHost.Frame();
+            EngineHost.Frame(held.Select(place => new Touch { phase = TouchPhase.Stationary, position = place }).ToArray());
         Assert.True(controller.IsDie());
     }
 }
