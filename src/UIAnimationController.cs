@@ -45,6 +45,7 @@ public class UIAnimationController : MonoBehaviour {
 				if (!_isInit) {
 						return;
 				}
+				TweenerComponent.onFinished.RemoveListener(OnFinished);
 				TweenerComponent.onFinished.AddListener(OnFinished);
 				TweenerComponent.Play(dir);
 				if ( OnAnimationStart != null ) {

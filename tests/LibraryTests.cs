@@ -73,6 +73,7 @@ public class LibraryTests : WorldTest
         animation.Reverse();
         Run("wait 10");
         Assert.Equal(0f, go.transform.localScale.x);
+        Assert.Equal(2, ends);
         animation.Play();
         Run("wait 3");
         animation.Stop();
