@@ -174,8 +174,13 @@ public class AudioManager : MonoSingleton<AudioManager>
     public void UnMuteMusic()
     {
         _isMute = false;
+        // Music stopped by a muted start or registration is played again.
         foreach (KeyValuePair<string, AudioSource> kvp in _musicClips)
+        {
             kvp.Value.volume = 1;
+            if (!kvp.Value.isPlaying)
+                kvp.Value.Play();
+        }
         PlayerPrefs.SetInt(MusicKey, 0);
         PlayerPrefs.Save();
     }

@@ -83,8 +83,9 @@ public class AudioSourceEntity : MonoBehaviour
     /// </summary>
     IEnumerator SmoothLoad()
     {
-        // Steps of 0.01 per physics tick take about 100 ticks to rise from 0 to a MaxVolume of 1.
-        while (_source.volume < MaxVolume)
+        // Steps of 0.01 per physics tick take about 100 ticks to rise from 0 to a MaxVolume of 1;
+        // a mute ends the rise.
+        while (_source.volume < MaxVolume && !AudioManager.Instance.IsMute())
         {
             _source.volume += 0.01f;
             yield return new WaitForFixedUpdate();

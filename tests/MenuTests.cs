@@ -67,6 +67,8 @@ public class MenuTests : WorldTest
         NewRun();
         Assert.True(AudioManager.Instance.IsMute());
         Assert.False(Find<AudioSource>("music").isPlaying);
+        Run("click Setting", "wait 10", "click MusicToggle");
+        Assert.True(Find<AudioSource>("music").isPlaying);
         ToScene("Single", "Game");
         Assert.Equal(0f, Find<AudioSource>("flag").volume);
     }
