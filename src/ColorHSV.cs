@@ -130,13 +130,11 @@ class ColorHSV
     public static Color GetRandomColor()
     {
         // Hue in degrees, as ToColor expects.
-        ColorHSV random = new ColorHSV(Random.Range(0f, 360f), Random.Range(0f, 1f), Random.Range(0f, 1f));
-        return random.ToColor();
+        return new ColorHSV(Random.Range(0f, 360f), Random.Range(0f, 1f), Random.Range(0f, 1f)).ToColor();
     }
 
     public static Color GetRandomColor(float h, float s, float v)
     {
-        ColorHSV random = new ColorHSV(h, s, v);
-        return random.ToColor();
+        return new ColorHSV(h, s, v).ToColor();
     }
 }

@@ -127,7 +127,7 @@ public class GameController : MonoBehaviour
 
         plucky.SetActive(true);
 
-        RootPluckyController root = (RootPluckyController)plucky.GetComponent<RootPluckyController>();
+        RootPluckyController root = plucky.GetComponent<RootPluckyController>();
         root.controller.SetEvils(mainController.GetEvilList());
         root.controller.controller = this;
 

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class HomeController : MonoBehaviour {
 
-	public HomeController()
-    {
-    }
-
     public void ZoomOut()
     {
 

@@ -1,4 +1,3 @@
-using System;
 using Soomla.Store;
 using UnityEngine;
 using UnityEngine.Events;
@@ -154,8 +153,8 @@ public class UIMainController : MonoBehaviour
 	
 	void Start()
     {
-        IAPController.OnPurchase += new Action<PurchasableVirtualItem, string, System.Collections.Generic.Dictionary<string, string>>(onPurchase);
-        IAPController.OnCancelPurchase += new Action<PurchasableVirtualItem>(onCancelPurchase);
+        IAPController.OnPurchase += onPurchase;
+        IAPController.OnCancelPurchase += onCancelPurchase;
 
         MonoSingleton<IADBannerController>.Instance.InitBanner();
 
@@ -226,8 +225,6 @@ public class UIMainController : MonoBehaviour
     {
         MonoSingleton<IAPController>.Instance.NoAdsPurchase(StoreAssets.PLUCKY_AD_REMOVAL);
     }
-
-    private static Action<bool> jb;
 
     private void Update()
     {

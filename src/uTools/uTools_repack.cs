@@ -35,8 +35,7 @@ namespace uTools
                 target = mSlider.GetComponentInChildren<Image>();
             }
 
-            UnityAction<float> callback = OnValueChanged;
-            mSlider.onValueChanged.AddListener(callback);
+            mSlider.onValueChanged.AddListener(OnValueChanged);
             // Applies the colour for the starting value, since the listener only fires on later
             // changes.
             OnValueChanged(mSlider.value);
