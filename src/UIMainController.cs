@@ -22,7 +22,7 @@ public class UIMainController : MonoBehaviour
     protected void Awake()
     {
         // The prefab is created only when no IAPController instance exists yet.
-        if (MonoSingleton<IAPController>.Instance == null)
+        if (IAPController.Instance == null)
         {
             Instantiate(Resources.Load<GameObject>("Prefub/ADStore"));
         }
@@ -59,7 +59,7 @@ public class UIMainController : MonoBehaviour
             _currentGame = "Multi";
         }
 		
-        MonoSingleton<IADBannerController>.Instance.Hide();
+        IADBannerController.Instance.Hide();
     }
 
 	private static bool _firstStart = true;
@@ -71,8 +71,8 @@ public class UIMainController : MonoBehaviour
 
     private void ChangeScreen()
     {
-        MonoSingleton<AudioManager>.Instance.FadeMusic();
-        MonoSingleton<AudioManager>.Instance.DisableAutoPlayMusic();
+        AudioManager.Instance.FadeMusic();
+        AudioManager.Instance.DisableAutoPlayMusic();
         MainAnimationController.Play();
         MainAnimationController.OnAnimationEnd += OnPlayAnimEnd;
     }
@@ -130,14 +130,14 @@ public class UIMainController : MonoBehaviour
 
     public void OnLeaderBoard()
     {
-        MonoSingleton<IGPlayController>.Instance.ShowLeaderBoard();
+        IGPlayController.Instance.ShowLeaderBoard();
 
         // The saved count alternates 0 and -1: at 0 the ad shows and the count drops to -1, and
         // the next call resets it to 1 and then to 0. So the ad shows on every other leaderboard
         // open.
         if (_leaderBoardCount == 0)
         {
-			MonoSingleton<IntertitialADController>.Instance.ShowLeaderboard();
+			IntertitialADController.Instance.ShowLeaderboard();
         }
 
         if (_leaderBoardCount < 0)
@@ -156,7 +156,7 @@ public class UIMainController : MonoBehaviour
         IAPController.OnPurchase += onPurchase;
         IAPController.OnCancelPurchase += onCancelPurchase;
 
-        MonoSingleton<IADBannerController>.Instance.InitBanner();
+        IADBannerController.Instance.InitBanner();
 
 
 
@@ -166,7 +166,7 @@ public class UIMainController : MonoBehaviour
         {
             _firstStart = false;
 			
-			MonoSingleton<IntertitialADController>.Instance.ShowStartup();
+			IntertitialADController.Instance.ShowStartup();
 
             _backCount = PlayerPrefs.GetInt("Back");
             _leaderBoardCount = PlayerPrefs.GetInt("L");
@@ -192,7 +192,7 @@ public class UIMainController : MonoBehaviour
             // and restarts the count at 1. After that the ad shows on every fourth return.
             if (_backCount >= 4)
             {
-                MonoSingleton<IntertitialADController>.Instance.ShowHome();
+                IntertitialADController.Instance.ShowHome();
                 _backCount = 0;
             }
 
@@ -211,8 +211,8 @@ public class UIMainController : MonoBehaviour
             PlayerPrefs.SetInt("NOADS", 1);
             PlayerPrefs.Save();
 
-            MonoSingleton<IADBannerController>.Instance.Hide();
-            MonoSingleton<IntertitialADController>.Instance.Hide();
+            IADBannerController.Instance.Hide();
+            IntertitialADController.Instance.Hide();
         }
     }
 
@@ -223,7 +223,7 @@ public class UIMainController : MonoBehaviour
 
     public void PrchaseADRemoval()
     {
-        MonoSingleton<IAPController>.Instance.NoAdsPurchase(StoreAssets.PLUCKY_AD_REMOVAL);
+        IAPController.Instance.NoAdsPurchase(StoreAssets.PLUCKY_AD_REMOVAL);
     }
 
     private void Update()

@@ -23,15 +23,15 @@ public class UISettingController : MonoBehaviour {
 				_settingsCount = PlayerPrefs.GetInt("S");
 
 				if (_settingsCount == 0){
-						MonoSingleton<IntertitialADController>.Instance.ShowSetting();
+						IntertitialADController.Instance.ShowSetting();
 				}
 				if (_settingsCount<0){
 						_settingsCount = 1;
 				}
 
 				// A toggle is on when its channel is not muted.
-				MusicToggle.isOn = !MonoSingleton<AudioManager>.Instance.IsMute();
-				SoundToggle.isOn = !MonoSingleton<AudioManager>.Instance.IsMuteSFX();
+				MusicToggle.isOn = !AudioManager.Instance.IsMute();
+				SoundToggle.isOn = !AudioManager.Instance.IsMuteSFX();
 
 				GameCounts.text = PlayerPrefs.GetInt("GameCount").ToString();
 				TotalLoops.text = PlayerPrefs.GetInt("TotalLoops").ToString();
@@ -46,14 +46,14 @@ public class UISettingController : MonoBehaviour {
 		}
 
 		public void OnChangeMusic () {
-				MonoSingleton<AudioManager>.Instance.OnMusicTogleChange(MusicToggle);
+				AudioManager.Instance.OnMusicTogleChange(MusicToggle);
 		}
 
 		public void OnChangeSFX () {
-				MonoSingleton<AudioManager>.Instance.OnSFXTogleChange(SoundToggle);
+				AudioManager.Instance.OnSFXTogleChange(SoundToggle);
 		}
 
 		public void Restore () {
-				MonoSingleton<IAPController>.Instance.Restore();
+				IAPController.Instance.Restore();
 		}
 }
