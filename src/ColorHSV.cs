@@ -79,8 +79,8 @@ class ColorHSV
         float f = hTemp - i;
 
         float p = v * (1f - s);
-        float t = v * (1f - (s * f));
-        float r = v * (1f - (s * (1f - f)));
+        float q = v * (1f - (s * f));
+        float t = v * (1f - (s * (1f - f)));
 
         Color color = new Color(0f, 0f, 0f, a);
 
@@ -89,12 +89,12 @@ class ColorHSV
         {
             case 0:
                 color.r = v;
-                color.g = r;
+                color.g = t;
                 color.b = p;
                 break;
 
             case 1:
-                color.r = t;
+                color.r = q;
                 color.g = v;
                 color.b = p;
                 break;
@@ -102,17 +102,17 @@ class ColorHSV
             case 2:
                 color.r = p;
                 color.g = v;
-                color.b = r;
+                color.b = t;
                 break;
 
             case 3:
                 color.r = p;
-                color.g = t;
+                color.g = q;
                 color.b = v;
                 break;
 
             case 4:
-                color.r = r;
+                color.r = t;
                 color.g = p;
                 color.b = v;
                 break;
@@ -120,7 +120,7 @@ class ColorHSV
             default:
                 color.r = v;
                 color.g = p;
-                color.b = t;
+                color.b = q;
                 break;
         }
 

@@ -28,7 +28,7 @@ public class GameController : MonoBehaviour
     /// Loop counts at which a new enemy appears; the gaps grow by 3 each time (4, 6, 9, 12, ...),
     /// so enemies become rarer as the score rises.
     /// </summary>
-    List<int> _pluckySCount = new List<int> { 0, 4, 10, 19, 31, 46, 64, 85, 109, 136, 166, 199 };
+    List<int> _evilBornLoops = new List<int> { 0, 4, 10, 19, 31, 46, 64, 85, 109, 136, 166, 199 };
 
     public bool PlayerOneDied;
     public bool Reverse;
@@ -57,7 +57,7 @@ public class GameController : MonoBehaviour
             OnLoopChange(_inGameLoops);
         // Enemies only spawn here while at least one exists, so the first enemy must come from
         // Initiate, OnStart or GeneratePlucky.
-        if (mainController.GetEvilList().Count > 0 && _pluckySCount.Contains(_inGameLoops))
+        if (mainController.GetEvilList().Count > 0 && _evilBornLoops.Contains(_inGameLoops))
         {
             GenerateEvilPlucky(Random.Range(0f, 350f));
         }

@@ -21,18 +21,18 @@ public class UICircle : Graphic
     {
         // With a centred pivot and width 100 this is -50, so the arc starts at the left edge.
         float deltaWidth = -rectTransform.pivot.x * rectTransform.rect.width;
-        float deltaHeightInner = -rectTransform.pivot.x * rectTransform.rect.width + thikness;
+        float deltaWidthInner = -rectTransform.pivot.x * rectTransform.rect.width + thikness;
         
          vbo.Clear();
          
          UIVertex vert = UIVertex.simpleVert;
-         Vector2 prevX = Vector2.zero;
-         Vector2 prevY = Vector2.zero;
+         Vector2 prevOuter = Vector2.zero;
+         Vector2 prevInner = Vector2.zero;
          
-         float fillPercentToRad = fillPercent / 100f;
+         float fillFraction = fillPercent / 100f;
          // One step per degree, with 361 so that a full fill includes the closing step; 50% gives
          // 180 steps.
-         int totalVertexCount = (int)(361f * fillPercentToRad);
+         int totalVertexCount = (int)(361f * fillFraction);
          
          for (int i = 0; i < totalVertexCount; i++)
          {
@@ -41,11 +41,11 @@ public class UICircle : Graphic
              float sin = Mathf.Sin(angle);
            
              vert.color = color;
-             vert.position = prevX;
+             vert.position = prevOuter;
              vbo.Add(vert);
              
-             prevX = new Vector2(deltaWidth * cos, deltaWidth * sin);
-             vert.position = prevX;
+             prevOuter = new Vector2(deltaWidth * cos, deltaWidth * sin);
+             vert.position = prevOuter;
              vbo.Add(vert);
              
              if (fill) {
@@ -59,13 +59,13 @@ public class UICircle : Graphic
          
              else{
                  // In ring mode the inner radius is -50 + 5 = -45 for width 100 and thickness 5.
-                 vert.position = new Vector2( deltaHeightInner*cos, deltaHeightInner*sin);
+                 vert.position = new Vector2( deltaWidthInner*cos, deltaWidthInner*sin);
                  vbo.Add(vert);
                  
-                 vert.position = prevY;
+                 vert.position = prevInner;
                  vbo.Add(vert);
                  
-                 prevY = new Vector2( deltaHeightInner*cos, deltaHeightInner*sin);
+                 prevInner = new Vector2( deltaWidthInner*cos, deltaWidthInner*sin);
              }
          }    
     }
