@@ -122,7 +122,7 @@ public class GameController : MonoBehaviour
         }
         else
         {
-            plucky.transform.eulerAngles = new Vector3(0, 0, 0);
+            plucky.transform.eulerAngles = Vector3.zero;
         }
 
         plucky.SetActive(true);

@@ -26,7 +26,7 @@ public class UILoader : MonoBehaviour
 			yield return null;
 		}
 
-		LoaderFillImage.transform.localScale = new Vector3 (1f, 1f, 1f);
+		LoaderFillImage.transform.localScale = Vector3.one;
 		AudioManager.Instance.ResetAllSources();
 		MainAnimationController.Play ();
 		// The scene activates only after the main animation ends.
